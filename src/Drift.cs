@@ -178,7 +178,7 @@ namespace Drift
 
                 // Indices 0 and 2 are the first syntax's opener and separator. Indices 1 and 3 are
                 // the second syntax's. The selector plus 2 picks the matching separator.
-                string[] compStrings = {"Custom String(\"", "\"", "), ", "\", "};
+                string[] compStrings = {"Custom String(\"", "\"", "\"), ", "\", "};
                 int selector = checkComp.Checked == true ? 1 : 0;
                 string overall = checkComp.Checked == false ? "Array(" : "[";
                 
@@ -188,7 +188,7 @@ namespace Drift
                     overall += ReturnZipped(j.ToString(), alphabet);
                     overall += compStrings[selector + 2];
                 }
-                // Drops the trailing two-character separator after the last row.
+                // Drops the last two characters of the separator after the last row.
                 overall = overall.Remove(overall.Count() - 2);
                 overall += checkComp.Checked == false ? ");" : "];";
                 if (!checkComp.Checked)
