@@ -358,8 +358,8 @@ namespace Drift
                 }
                 // Expects one "Vector" per node, and two more "Array" occurrences than connection
                 // lists in the log, presumably the two outer arrays.
-                int connCount = Regex.Matches(str, "Vector").Count;
-                int nodeCount = Regex.Matches(str, "Array").Count - 2;
+                int nodeCount = Regex.Matches(str, "Vector").Count;
+                int connCount = Regex.Matches(str, "Array").Count - 2;
                 if (connCount != nodeCount)
                 {
                     outputBox.ForeColor = Color.Red;
