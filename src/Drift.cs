@@ -147,7 +147,7 @@ namespace Drift
                 int a = 66;
                 for (int i = 0; i < nodeCount;i++)
                 {
-                    if ((short)(i+66) == 92)
+                    if (i+66 == 92)
                     {
                         a = 67;
                         alphabet += ((char)(i + a)).ToString();
@@ -185,7 +185,7 @@ namespace Drift
                 foreach (string j in finalBakingTable)
                 {
                     overall += compStrings[selector];
-                    overall += ReturnZipped(j.ToString(), alphabet);
+                    overall += ReturnZipped(j, alphabet);
                     overall += compStrings[selector + 2];
                 }
                 // Drops the last two characters of the separator after the last row.
@@ -325,8 +325,7 @@ namespace Drift
         private void copybutton_Click(object sender, EventArgs e)
         {
             // Clipboard.SetText throws on an empty string, so a single space is copied instead.
-            var restrict = outputBox.Text == "" ? " " : (object)outputBox.Text;
-            Clipboard.SetText(restrict.ToString());
+            Clipboard.SetText(outputBox.Text == "" ? " " : outputBox.Text);
         }
 
         private void errorCatcher_Click(object sender, EventArgs e)
