@@ -273,7 +273,7 @@ namespace Drift
             queue.Enqueue(start);
             visited.Add(start);
             // Parent is stored on the shared Node objects and overwritten by every call. Clearing
-            // it on start ends the walk back at line 270.
+            // it on start ends the walk back below.
             start.Parent = null;
             bool pathFound = false;
 
